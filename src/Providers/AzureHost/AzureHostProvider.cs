@@ -7,8 +7,8 @@ namespace Sitecore.Support.Azure.Providers.AzureHost
     {
         public override Sitecore.Azure.Providers.Operation CheckAsyncOperationStatus(string requestID, string subscriptionId)
         {
-            Sitecore.Diagnostics.Assert.ArgumentNotNull((object)requestID, nameof(requestID));
-            Sitecore.Diagnostics.Assert.ArgumentNotNull((object)subscriptionId, nameof(subscriptionId));
+            Sitecore.Diagnostics.Assert.ArgumentNotNull(requestID, nameof(requestID));
+            Sitecore.Diagnostics.Assert.ArgumentNotNull(subscriptionId, nameof(subscriptionId));
             // The base call takes the subscription first, then the request ID.
             Sitecore.Azure.Providers.Operation operation = base.GetAsyncOperationStatus(subscriptionId, requestID);
             // Polling has no attempt limit and ends only when the status leaves InProgress.
